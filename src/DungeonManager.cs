@@ -1,0 +1,62 @@
+using UnityEngine;
+
+public class DungeonManager : PelbeLor.Library.Unity.TMonoSingleton<DungeonManager>
+{
+
+    Dungeon m_dungeon;
+
+    #region Unity Step Function
+    void Awake()
+    {
+        // Requires a scene object named "Dungeon" with a Dungeon component when Awake runs.
+        m_dungeon = GameObject.Find("Dungeon").GetComponent<Dungeon>();
+    }
+    #endregion
+
+    public void CreateMonster()
+    {
+        m_dungeon.CreateMonster();
+    }
+
+    public void ChangeStage(int stage)
+    {
+        // Below dream level 12 the giant stage is never entered: sound and dungeon stop and the
+        // deeper-dream UI opens after a white fade, leaving the current stage unchanged.
+        if (PelbeLor.Library.Unity.TMonoSingleton<UserManager>.Instance.DreamLevel < 12 && stage == LogicConstants.kGiantStage)
+        {
+            m_dungeon.StopSound();
+            PelbeLor.Library.Unity.TMonoSingleton<DungeonManager>.Instance.Stop();
+            PelbeLor.Library.Unity.TMonoSingleton<UIManager>.Instance.UIFade.DoFadeInOut(Color.white, 1.0f, PelbeLor.Library.Unity.TMonoSingleton<UIManager>.Instance.UIIntoDeeperDream.Open, 1.0f, null);
+        }
+        else
+        {
+            // The user's stage is recorded before the dungeon enters it, so the stored stage
+            // already matches when the dungeon and the stage UI update.
+            PelbeLor.Library.Unity.TMonoSingleton<UserManager>.Instance.ChangeCurrentStage(stage);
+
+            m_dungeon.Enter(stage);
+
+            PelbeLor.Library.Unity.TMonoSingleton<UIManager>.Instance.Stage.SetCurrentStage(stage);
+        }
+    }
+
+    public void Resume()
+    {
+        m_dungeon.Resume();
+    }
+
+    public void Stop()
+    {
+        m_dungeon.Stop();
+    }
+
+    public DungeonType GetCurrentDungeonType()
+    {
+        return m_dungeon.GetDungeonType();
+    }
+
+    public DungeonData getCurrentDungeonData()
+    {
+        return m_dungeon.GetData();
+    }
+}
