@@ -102,6 +102,46 @@ public class SafeUserProperty {//Serialize을 위해 추가
 		return convertSafe;
 	}
 
+	/// <summary>
+	/// The inverse of FromUserProperty: the saved lists become the profile's dictionaries again.
+	/// </summary>
+	public UserProperty ToUserProperty(){
+		
+		UserProperty property = new UserProperty();
+		
+		property.stage = stage;
+		foreach (Hero data in hero){
+			property.hero.Add (data.heroId, data);
+		}
+		property.achivement = new List<int>(achivement);
+		property.gold = gold;
+		property.cash = cash;
+		property.currentStage = currentStage;
+		foreach (DungeonClearData data in dungeonClear){
+			property.dungeonClear.Add (data.dungeonId, data.clearCount);
+		}
+		foreach (ActiveSkillCoolTimeData data in activeSkillCooldown){
+			property.activeSkillCooldown.Add (data.activeSkillId, data.cooltime);
+		}
+		property.autoTapPerSecond = autoTapPerSecond;
+		property.criticalProb = criticalProb;
+		property.criticalCorrect = criticalCorrect;
+		property.episode = new List<int>(episode);
+		property.cumulativeGold = cumulativeGold;
+		property.cumulativeStageClear = cumulativeStageClear;
+		property.cumulativeDefeatBoss = cumulativeDefeatBoss;
+		property.cumulativeDefeatMonster = cumulativeDefeatMonster;
+		property.cumulativeHeroLevelUp = cumulativeHeroLevelUp;
+		property.cumulativeHeroUpgrade = cumulativeHeroUpgrade;
+		property.cumulativeReset = cumulativeReset;
+		property.cumulativeTap = cumulativeTap;
+		property.maxTapInSecond = maxTapInSecond;
+		property.creatureDictionary = new List<int> (creatureDictionary);
+		property.tutorial = new List<int> (tutorial);
+		property.version = version;
+		return property;
+	}
+
 	
 }
 

@@ -42,13 +42,13 @@ public class UIConfirmPopUp : UIBase
 		m_closeCallback		= closeCallback;
 
 		gameObject.SetActive( true );
-		DRABEROAdManager.Instance.ShowAdMobBanner( TextAnchor.LowerCenter );
+		SPASAdManager.Instance.ShowAdMobBanner( TextAnchor.LowerCenter );
 	}
 
 	public override void Close()
 	{
 		gameObject.SetActive( false );
-		DRABEROAdManager.Instance.HideAdMobBanner();
+		SPASAdManager.Instance.HideAdMobBanner();
 	}
 
 	/// <summary>

@@ -38,13 +38,13 @@ public class UICreatureDictionarySpecify : UIBase
 		m_portrait.sprite2D = ResourceManager.Instance.Load<Sprite>( ResourcePath.kCreaturePortraitPath + creatureDictionaryData.portrait );
 
 		gameObject.SetActive( true );
-		DRABEROAdManager.Instance.ShowAdMobBanner( TextAnchor.LowerCenter );
+		SPASAdManager.Instance.ShowAdMobBanner( TextAnchor.LowerCenter );
 	}
 
 	public override void Close()
 	{
 		gameObject.SetActive( false );
-		DRABEROAdManager.Instance.HideAdMobBanner();
+		SPASAdManager.Instance.HideAdMobBanner();
 	}
 
 	public override int GetDepth()

@@ -67,7 +67,7 @@ public class UIEpisode : UIBase
 		m_dialogEnumerator.MoveNext();
 		nextDialog();
 
-		DRABEROAdManager.Instance.ShowAdMobBanner( TextAnchor.UpperCenter );
+		SPASAdManager.Instance.ShowAdMobBanner( TextAnchor.UpperCenter );
 		// Taps in the first half second after opening are ignored.
 		m_tapDelay = DateTime.UtcNow.AddSeconds( 0.5f );
 	}
@@ -77,7 +77,7 @@ public class UIEpisode : UIBase
 		gameObject.SetActive( false );
 		EpisodeManager.Instance.ClearEpisode( m_episodeId );
 
-		DRABEROAdManager.Instance.HideAdMobBanner();
+		SPASAdManager.Instance.HideAdMobBanner();
 	}
 
 	void nextDialog()

@@ -27,13 +27,13 @@ public class UIExitPopUp : UIBase
 
 		gameObject.SetActive( true );
 		// Uses the middle banner, which Close hides in turn.
-		DRABEROAdManager.Instance.ShowAdMobMiddleBanner();
+		SPASAdManager.Instance.ShowAdMobMiddleBanner();
 	}
 
 	public override void Close()
 	{
 		gameObject.SetActive( false );
-		DRABEROAdManager.Instance.HideAdMobMiddleBanner();
+		SPASAdManager.Instance.HideAdMobMiddleBanner();
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Xml.Serialization;
-using SuperAwesome.Library.Data;
+using PelbeLor.Library.Data;
 
 /// <summary>
 /// One player's saved progress; every field starts at a default so a fresh profile needs no setup

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class AchivementDataStorage
+{
+    public Dictionary<int, AchivementData> AchivementDataDict;
+}

@@ -1,0 +1,12 @@
+public enum AchivementType
+{
+    kCumulativeGold,
+    kCumulativeStageClear,
+    kCumulativeDefeatBoss,
+    kCumulativeDefeatMonster,
+    kCumulativeHeroLevelUp,
+    kCumulativeHeroUpgrade,
+    kCumulativeReset,
+    kCumulativeTap,
+    kMaxTapInSecond,
+}

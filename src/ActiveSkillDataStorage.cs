@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class ActiveSkillDataStorage
+{
+    public Dictionary<int, ActiveSkillData> ActiveSkillDataDict;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class CreatureDataStorage
+{
+    public Dictionary<int, CreatureData> CreatureDataDict;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class CreatureDictionaryDataStorage
+{
+    public Dictionary<int, CreatureDictionaryData> CreatureDictionaryDataDict;
+}

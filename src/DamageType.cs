@@ -1,0 +1,5 @@
+public enum DamageType
+{
+    kDPS = 1,
+    KTap = 2,
+}

@@ -1,0 +1,5 @@
+public enum DialogPortraitPosition
+{
+    kLeft,
+    kRight,
+}

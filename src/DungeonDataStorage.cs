@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class DungeonDataStorage
+{
+    public Dictionary<int, DungeonData> DungeonDataDict;
+}

@@ -1,0 +1,5 @@
+public enum DungeonType
+{
+    kNormal,
+    kBoss,
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class EpisodeDataStorage
+{
+    public Dictionary<int, EpisodeData> EpisodeDataDict;
+}

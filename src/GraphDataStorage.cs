@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class GraphDataStorage
+{
+    public Dictionary<int, GraphData> GraphDataDict;
+}

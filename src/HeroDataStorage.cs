@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class HeroDataStorage
+{
+    public Dictionary<int, HeroData> HeroDataDict;
+}

@@ -1,0 +1,7 @@
+public enum PassiveType
+{
+    kIncreaseAllHeroDamage,
+    kIncreaseHeroDamage,
+    kIncreaseDps,
+    kUnlockSkill,
+}

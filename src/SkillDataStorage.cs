@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class SkillDataStorage
+{
+    public Dictionary<int, SkillData> SkillDataDict;
+}

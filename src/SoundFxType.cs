@@ -1,0 +1,8 @@
+public enum SoundFxType
+{
+    kLevelUp,
+    kDead,
+    kHit,
+    kSkillUnlock,
+    kGiantDie,
+}
