@@ -47,6 +47,8 @@ namespace UnityEngine
 			return found ?? (type.IsAbstract || type.IsInterface ? null : AddComponent(type));
 		}
 
+		public T[] GetComponents<T>() { return m_components.FindAll(x => x is T).ConvertAll(x => (T)(object)x).ToArray(); }
+
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component AddComponent(Type type)

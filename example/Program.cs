@@ -1,0 +1,102 @@
+// The engine's part of a run: loads the first scene, runs frames of 1/30 s in real time and reads the
+// player's commands from standard input, one a line.
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	const float kFrameTime = 1.0f / 30.0f;
+
+	public static void Main()
+	{
+		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_SAVE_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "save");
+		Scenes.Register();
+		Application.LoadLevelAsync(Scenes.kLoadingScene);
+		RunFrames(0.1f);
+		string line;
+		while (!Application.isQuit && (line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(' ', 2);
+			string argument = words.Length > 1 ? words[1] : string.Empty;
+			switch (words[0])
+			{
+				case "tap":
+					int split = argument.LastIndexOf(' ');
+					Tap(Find(argument.Substring(0, split)), argument.Substring(split + 1));
+					break;
+				case "wait":
+					RunFrames(float.Parse(argument));
+					break;
+				case "back":
+					Host.PressKey(KeyCode.Escape);
+					RunFrames(kFrameTime);
+					break;
+				case "show":
+					Show(Find(argument), string.Empty);
+					break;
+				case "quit":
+					return;
+				default:
+					if (words[0].Length > 0) Console.WriteLine("commands: tap <path> <handler>, wait <seconds>, back, show <path>, quit");
+					break;
+			}
+		}
+	}
+
+	static void RunFrames(float seconds)
+	{
+		for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds / kFrameTime)) && !Application.isQuit; ++i)
+		{
+			Host.RunFrame(kFrameTime);
+			Thread.Sleep((int)(kFrameTime * 1000));
+		}
+	}
+
+	static Transform Find(string path)
+	{
+		int split = path.IndexOf('/');
+		Transform root = GameObject.Find(split < 0 ? path : path.Substring(0, split)).transform;
+		return split < 0 ? root : root.FindChild(path.Substring(split + 1));
+	}
+
+	/// <summary>
+	/// As NGUI's click delegates: nothing on a disabled button, else the handler on the nearest object
+	/// from the button up.
+	/// </summary>
+	static void Tap(Transform button, string handler)
+	{
+		if (!button.GetComponent<UIButton>().isEnabled)
+		{
+			Console.WriteLine("(disabled)");
+			return;
+		}
+		for (Transform current = button; current != null; current = current.parent)
+		{
+			foreach (Component component in current.gameObject.GetComponents<Component>())
+			{
+				MethodInfo method = component.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (method != null)
+				{
+					method.Invoke(component, null);
+					return;
+				}
+			}
+		}
+		Console.WriteLine("(no handler " + handler + ")");
+	}
+
+	static void Show(Transform transform, string indent)
+	{
+		string text = indent + transform.name + (transform.gameObject.activeSelf ? string.Empty : " (hidden)");
+		UILabel label = transform.gameObject.GetComponents<UILabel>().Length > 0 ? transform.GetComponent<UILabel>() : null;
+		if (label != null) text += " \"" + label.text + "\"";
+		UI2DSprite sprite = transform.gameObject.GetComponents<UI2DSprite>().Length > 0 ? transform.GetComponent<UI2DSprite>() : null;
+		if (sprite != null && sprite.sprite2D != null) text += " [" + sprite.sprite2D.name + "]";
+		if (transform.gameObject.GetComponents<UIButton>().Length > 0 && !transform.GetComponent<UIButton>().isEnabled) text += " (disabled)";
+		Console.WriteLine(text);
+		for (int i = 0; i < transform.childCount; ++i) Show(transform.GetChild(i), indent + "  ");
+	}
+}
