@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using PelbeLor.Library.Unity;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game from its loading scene, as the example host does, and reaches its objects.
+/// </summary>
+public static class GameRun
+{
+	public static string Start(string saveDir = null)
+	{
+		saveDir = saveDir ?? Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
+		Application.persistentDataPath = saveDir;
+		Application.isQuit = false;
+		Scenes.Register();
+		Application.LoadLevelAsync(Scenes.kLoadingScene);
+		Frames(3);
+		return saveDir;
+	}
+
+	public static void Frames(int count)
+	{
+		for (int i = 0; i < count; ++i) Host.RunFrame(1.0f / 30.0f);
+	}
+
+	public static T Find<T>(string path)
+	{
+		int split = path.IndexOf('/');
+		return GameObject.Find(path.Substring(0, split)).transform.FindChild(path.Substring(split + 1)).GetComponent<T>();
+	}
+
+	public static UserManager User { get { return TMonoSingleton<UserManager>.Instance; } }
+}
