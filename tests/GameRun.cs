@@ -34,4 +34,29 @@ public static class GameRun
 	}
 
 	public static UserManager User { get { return TMonoSingleton<UserManager>.Instance; } }
+
+	public static Dungeon Dungeon { get { return GameObject.Find("Dungeon").GetComponent<Dungeon>(); } }
+
+	public static string Label(string path) { return Find<UILabel>("UIManager/" + path).text; }
+
+	public static bool Shown(string path) { return Find<Transform>("UIManager/" + path).gameObject.activeSelf; }
+
+	/// <summary>
+	/// Opens every stage below the given one by clearing it as a kill would.
+	/// </summary>
+	public static void OpenStages(int stage)
+	{
+		for (int s = User.Stage; s < stage; ++s)
+		{
+			while (!User.IsDungeonClear(s)) User.AddDungeonClearCount(s);
+		}
+	}
+
+	/// <summary>
+	/// Taps the monster until it dies; the next comes with the following frame.
+	/// </summary>
+	public static void Kill()
+	{
+		while (!Label("UIMonsterStatus/LbHp").StartsWith("0 ")) Dungeon.OnClickMonster();
+	}
 }

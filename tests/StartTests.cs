@@ -1,13 +1,63 @@
+using PelbeLor.Library.Data;
+using UnityEngine;
 using Xunit;
 
 public class StartTests
 {
 	[Fact]
-	public void NewGameStartsAtStageOneWithHeroOne()
+	public void GameStartsFromTheLoadingSceneIntoTheSavedStage()
+	{
+		string save = GameRun.Start();
+		GameRun.OpenStages(3);
+		DungeonManager.Instance.ChangeStage(2);
+		GameRun.User.SaveProperty(true);
+
+		GameRun.Start(save);
+		Assert.Equal(2, GameRun.User.CurrentStage);
+		Assert.Equal("2", GameRun.Label("UIStage/Stage4/LbStage"));
+		Assert.Equal("Slime", GameRun.Label("UIMonsterStatus/LbName"));
+		Assert.True(GameRun.Find<UIButton>("UIManager/UIStage/Right/BtRight").isEnabled);
+	}
+
+	[Fact]
+	public void BackClosesTheDeepestShownPopUpFirstThenOpensExit()
 	{
 		GameRun.Start();
-		Assert.True(GameRun.User.IsHeroExists(1));
-		Assert.Equal(1, GameRun.User.CurrentStage);
-		Assert.Equal("Caterpillar", GameRun.Find<UILabel>("UIManager/UIMonsterStatus/LbName").text);
+		UIManager.Instance.UIFreeGold.Close();
+		UIManager.Instance.UISpritePopUp.Close();
+		UIManager.Instance.UIAchivement.Open();
+		UIManager.Instance.UIAchivementSpecify.Open(1);
+
+		Back();
+		Assert.False(UIManager.Instance.UIAchivementSpecify.IsActive());
+		Assert.True(UIManager.Instance.UIAchivement.IsActive());
+		Back();
+		Assert.False(UIManager.Instance.UIAchivement.IsActive());
+		Assert.False(UIManager.Instance.UIExitPopUp.IsActive());
+		Back();
+		Assert.True(UIManager.Instance.UIExitPopUp.IsActive());
+		Assert.Equal("Quit the game?", GameRun.Label("UIExitPopUp/LbTitle"));
+	}
+
+	[Fact]
+	public void ExitPopUpYesSavesAndQuitsAndNoCloses()
+	{
+		string save = GameRun.Start();
+		UIManager.Instance.UIExitPopUp.Open();
+		UIManager.Instance.UIExitPopUp.OnClickBtNo();
+		Assert.False(UIManager.Instance.UIExitPopUp.IsActive());
+
+		GameRun.User.ChangeCash(9);
+		UIManager.Instance.UIExitPopUp.Open();
+		UIManager.Instance.UIExitPopUp.OnClickBtYes();
+		Assert.True(Application.isQuit);
+		GameRun.Start(save);
+		Assert.Equal((BigInteger)9, GameRun.User.Cash);
+	}
+
+	static void Back()
+	{
+		Host.PressKey(KeyCode.Escape);
+		GameRun.Frames(1);
 	}
 }
