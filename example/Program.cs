@@ -63,14 +63,14 @@ public static class Program
 	}
 
 	/// <summary>
-	/// As NGUI's click delegates: nothing on a disabled button, else the handler on the nearest object
+	/// As NGUI's click delegates: nothing on a hidden or disabled button, else the handler on the nearest object
 	/// from the button up.
 	/// </summary>
 	static void Tap(Transform button, string handler)
 	{
-		if (!button.GetComponent<UIButton>().isEnabled)
+		if (!button.gameObject.activeInHierarchy || !button.GetComponent<UIButton>().isEnabled)
 		{
-			Console.WriteLine("(disabled)");
+			Console.WriteLine(button.gameObject.activeInHierarchy ? "(disabled)" : "(hidden)");
 			return;
 		}
 		for (Transform current = button; current != null; current = current.parent)

@@ -31,6 +31,15 @@ public class DataTests
 	}
 
 	[Fact]
+	public void FloatMultiplicationIsExactAndTruncatesTowardZero()
+	{
+		Assert.Equal(BigInteger.Parse("50000000000000000000"), BigInteger.FloatMultiplication(BigInteger.Parse("100000000000000000000"), 0.5f));
+		Assert.Equal((BigInteger)(-7), BigInteger.FloatMultiplication(-15, 0.5f));
+		Assert.Equal((BigInteger)5, BigInteger.FloatMultiplication(5, 1.07f));
+		Assert.Equal((BigInteger)4, BigInteger.FloatMultiplication(40000, 0.0001f));
+	}
+
+	[Fact]
 	public void AnEntryMissingAKeyFailsToLoad()
 	{
 		PList plist = new PList("<plist version=\"1.0\"><dict><key>desc</key><string>skill.desc.4</string><key>passiveComponent</key><array/></dict></plist>");

@@ -4,7 +4,7 @@ using System;
 namespace PelbeLor.Library.Data
 {
 	[Serializable]
-	public struct BigInteger : IComparable<BigInteger>
+	public struct BigInteger
 	{
 		System.Numerics.BigInteger m_value;
 
@@ -30,8 +30,6 @@ namespace PelbeLor.Library.Data
 		public override bool Equals(object obj) { return obj is BigInteger && ((BigInteger)obj).m_value == m_value; }
 
 		public override int GetHashCode() { return m_value.GetHashCode(); }
-
-		public int CompareTo(BigInteger other) { return m_value.CompareTo(other.m_value); }
 
 		public override string ToString() { return m_value.ToString(); }
 
