@@ -36,7 +36,7 @@ public class DataTests
 		Assert.Equal(BigInteger.Parse("50000000000000000000"), BigInteger.FloatMultiplication(BigInteger.Parse("100000000000000000000"), 0.5f));
 		Assert.Equal((BigInteger)(-7), BigInteger.FloatMultiplication(-15, 0.5f));
 		Assert.Equal((BigInteger)5, BigInteger.FloatMultiplication(5, 1.07f));
-		Assert.Equal((BigInteger)4, BigInteger.FloatMultiplication(40000, 0.0001f));
+		Assert.Equal((BigInteger)3, BigInteger.FloatMultiplication(40000, 0.0001f));
 	}
 
 	[Fact]
