@@ -9,6 +9,7 @@ using UnityEngine;
 public static class Program
 {
 	const float kFrameTime = 1.0f / 30.0f;
+	const string kUsage = "commands: tap <path> <handler>, wait <seconds>, back, show <path>, quit";
 
 	public static void Main()
 	{
@@ -25,7 +26,8 @@ public static class Program
 			{
 				case "tap":
 					int split = argument.LastIndexOf(' ');
-					Tap(Find(argument.Substring(0, split)), argument.Substring(split + 1));
+					if (split > 0) Tap(Find(argument.Substring(0, split)), argument.Substring(split + 1));
+					else Console.WriteLine(kUsage);
 					break;
 				case "wait":
 					RunFrames(float.Parse(argument));
@@ -40,7 +42,7 @@ public static class Program
 				case "quit":
 					return;
 				default:
-					if (words[0].Length > 0) Console.WriteLine("commands: tap <path> <handler>, wait <seconds>, back, show <path>, quit");
+					if (words[0].Length > 0) Console.WriteLine(kUsage);
 					break;
 			}
 		}
