@@ -20,7 +20,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
 		public static Color white { get { return new Color(1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0); } }
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
@@ -116,8 +115,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static int Min(int a, int b) { return Math.Min(a, b); }
-
-		public static float Min(float a, float b) { return Math.Min(a, b); }
 
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 

@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal bool m_isPrefab;
 		bool m_active = true;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, false) { }
 
 		internal GameObject(string name, bool isPrefab)

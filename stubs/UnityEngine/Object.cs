@@ -55,8 +55,6 @@ namespace UnityEngine
 		internal override bool IsDead() { return m_destroyed || gameObject.m_destroyed; }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 	}
 
 	public class Behaviour : Component
