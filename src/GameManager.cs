@@ -9,8 +9,9 @@ public class GameManager : MonoBehaviour
 {
 	void Start()
 	{
-		// Each manager initializes on its first Instance.
-		MonoBehaviour[] managers =
+		// Each manager initializes on its first Instance, so the order of these lists is the order
+		// the game comes up in.
+		MonoBehaviour[] logic =
 		{
 			TMonoSingleton<LogicDataManager>.Instance,
 			TMonoSingleton<UserManager>.Instance,
@@ -19,13 +20,15 @@ public class GameManager : MonoBehaviour
 			TMonoSingleton<ActiveSkillManager>.Instance,
 		};
 		TMonoSingleton<UserManager>.Instance.UpdateDamage();
-		managers = new MonoBehaviour[]
+
+		MonoBehaviour[] view =
 		{
 			TMonoSingleton<OptionManager>.Instance,
 			TMonoSingleton<SoundManager>.Instance,
 			TMonoSingleton<UIManager>.Instance,
 		};
 		TMonoSingleton<DungeonManager>.Instance.ChangeStage(TMonoSingleton<UserManager>.Instance.CurrentStage);
-		managers = new MonoBehaviour[] { TMonoSingleton<DailyBonusManager>.Instance };
+
+		MonoBehaviour dailyBonus = TMonoSingleton<DailyBonusManager>.Instance;
 	}
 }
