@@ -99,10 +99,6 @@ public class UIGameService : UIBase
 	}
 	#endregion
 	#region GUI_Event
-	/// <summary>
-	/// The label is not refreshed here. UpdateStatus has to run again once the connection state
-	/// changes.
-	/// </summary>
 	public void OnClickBtLogInOut()
 	{
 		if(!TMonoSingleton<GameServiceManager>.Instance.isConnected)
@@ -113,7 +109,7 @@ public class UIGameService : UIBase
 		{
 			TMonoSingleton<GameServiceManager>.Instance.Logout();
 		}
-		
+		UpdateStatus();
 	}
 	public void OnClickBtLeaderboard()
 	{

@@ -57,10 +57,10 @@ public class MenuTests
 		Assert.Equal("Google Play Games", GameRun.Label("UIGameService/LbTitle"));
 		Assert.Equal("Log in", GameRun.Label("UIGameService/BtLogInOut/LbName"));
 		panel.OnClickBtLogInOut();
-		panel.Open();
 		Assert.Equal("Log out", GameRun.Label("UIGameService/BtLogInOut/LbName"));
 		panel.OnClickBtLogInOut();
 		Assert.False(TMonoSingleton<GameServiceManager>.Instance.isConnected);
+		Assert.Equal("Log in", GameRun.Label("UIGameService/BtLogInOut/LbName"));
 		panel.OnClickBtLeaderboard();
 		panel.OnClickBtAcheievement();
 		Assert.Equal(new[] { "leaderboards", "achievements" }, TMonoSingleton<GameServiceManager>.Instance.requests);
