@@ -1,5 +1,5 @@
-// The engine's part of a run: loads the first scene, runs frames of 1/30 s in real time and reads the
-// player's commands from standard input, one a line.
+// The engine's part of a run: loads the scene named by the first argument, else the first scene, runs
+// frames of 1/30 s in real time and reads the player's commands from standard input, one a line.
 using System;
 using System.IO;
 using System.Reflection;
@@ -11,11 +11,11 @@ public static class Program
 	const float kFrameTime = 1.0f / 30.0f;
 	const string kUsage = "commands: tap <path> <handler>, wait <seconds>, back, show <path>, quit";
 
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_SAVE_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "save");
 		Scenes.Register();
-		Application.LoadLevelAsync(Scenes.kLoadingScene);
+		Application.LoadLevelAsync(args.Length > 0 ? args[0] : Scenes.kLoadingScene);
 		RunFrames(0.1f);
 		string line;
 		while (!Application.isQuit && (line = Console.ReadLine()) != null)

@@ -12,6 +12,7 @@ public static class Scenes
 		Host.RegisterClipEndEvent("Message", "OnFinish");
 		Host.RegisterScene(kLoadingScene, () => new GameObject("ScenePreloader").AddComponent<ScenePreloader>());
 		Host.RegisterScene("GameScene", buildGameScene);
+		Host.RegisterScene("PrefabTest", () => new GameObject("PrefabTest").AddComponent<PrefabTest>());
 	}
 
 	static void buildGameScene()

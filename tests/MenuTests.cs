@@ -141,10 +141,9 @@ public class MenuTests
 	[Fact]
 	public void PrefabTestLoadsTheCaterpillarUnderItsObject()
 	{
-		GameRun.Start();
-		GameObject holder = new GameObject("Holder");
-		holder.AddComponent<PrefabTest>();
+		Scenes.Register();
+		Application.LoadLevelAsync("PrefabTest");
 		GameRun.Frames(1);
-		Assert.Equal("caterpillar", holder.transform.GetChild(0).name);
+		Assert.Equal("caterpillar", GameObject.Find("PrefabTest").transform.GetChild(0).name);
 	}
 }
