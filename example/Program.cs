@@ -57,11 +57,25 @@ public static class Program
 		}
 	}
 
+	/// <summary>
+	/// A part "Name#n" is the n-th child of that name.
+	/// </summary>
 	static Transform Find(string path)
 	{
-		int split = path.IndexOf('/');
-		Transform root = GameObject.Find(split < 0 ? path : path.Substring(0, split)).transform;
-		return split < 0 ? root : root.FindChild(path.Substring(split + 1));
+		string[] parts = path.Split('/');
+		Transform current = GameObject.Find(parts[0]).transform;
+		for (int i = 1; i < parts.Length; ++i)
+		{
+			string[] nameAndNumber = parts[i].Split('#');
+			int number = nameAndNumber.Length > 1 ? int.Parse(nameAndNumber[1]) : 1;
+			Transform next = null;
+			for (int child = 0; child < current.childCount && next == null; ++child)
+			{
+				if (current.GetChild(child).name == nameAndNumber[0] && --number == 0) next = current.GetChild(child);
+			}
+			current = next ?? current.FindChild(parts[i]);
+		}
+		return current;
 	}
 
 	/// <summary>

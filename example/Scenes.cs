@@ -24,6 +24,10 @@ public static class Scenes
 			string side = i < 3 ? "Left" : "Right";
 			ui.FindChild("UIActiveSkill/" + side + "/SkillList/BtSkill" + (i + 1)).GetComponent<UIActiveSkillButton>().ActiveSkillId = activeSkillIds[i];
 		}
+		for (int star = 1; star <= 10; ++star)
+		{
+			ui.FindChild("UIAchivementSpecify/Icon/PanelStar/Star" + star).gameObject.SetActive(false);
+		}
 		ui.FindChild("UIActiveSkill/Right/SkillList/BtBuyGold").GetComponent<UIBuyGoldPurchaseButton>().purchaseId = "gold";
 		foreach (string purchaseId in new[] { "cash1", "cash2", "cash3" })
 		{

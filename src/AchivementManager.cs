@@ -36,6 +36,7 @@ public class AchivementManager : TMonoSingleton<AchivementManager>
 			{
 				UserManager.Instance.AddClearAchivement(data.achivementId);
 				PassiveManager.Instance.AddPassive(data);
+				UIManager.Instance.Hero.UpdateStat();
 				UIManager.Instance.UIAchivement.UpdateStatus(data.achivementId);
 			}
 		}

@@ -28,6 +28,18 @@ public class CollectionTests
 		UIManager.Instance.UIAchivementSpecify.Close();
 		UIManager.Instance.UIAchivementSpecify.Open(2);
 		Assert.Equal("Progress : 30 (30%)", GameRun.Label("UIAchivementSpecify/LbProgress"));
+		for (int star = 1; star <= 10; ++star)
+		{
+			Assert.Equal(star == 2, GameRun.Shown("UIAchivementSpecify/Icon/PanelStar/Star" + star));
+		}
+		while (GameRun.User.GetAchivementValue(AchivementType.kCumulativeTap) < 99)
+		{
+			GameRun.Dungeon.OnClickMonster();
+			GameRun.Frames(1);
+		}
+		GameRun.Dungeon.OnClickMonster();
+		Assert.True(GameRun.User.IsAchivementClear(2));
+		Assert.Equal("11 Tap", GameRun.Label("UIHero/Right/LbTap"));
 
 		GameRun.User.SaveProperty(true);
 		GameRun.Start(save);
