@@ -5,7 +5,8 @@ using PelbeLor.Library.Unity;
 
 /// <summary>
 /// Finds every screen under the UI root, keeps the always shown parts initialized, and hands the back
-/// key to the shown screens, deepest first.
+/// key to the shown screens, deepest first; of one depth, the popups found after the screens they open
+/// over come first.
 /// </summary>
 public class UIManager : TMonoSingleton<UIManager>
 {
@@ -107,7 +108,7 @@ public class UIManager : TMonoSingleton<UIManager>
 			return;
 		}
 
-		foreach (UIBase popUp in m_popUpList.Where(x => x.IsActive()).OrderByDescending(x => x.GetDepth()).ToList())
+		foreach (UIBase popUp in m_popUpList.Where(x => x.IsActive()).Reverse().OrderByDescending(x => x.GetDepth()).ToList())
 		{
 			if (popUp.OnBackPressed())
 			{

@@ -25,6 +25,13 @@ public class StartTests
 		GameRun.Start();
 		UIManager.Instance.UIFreeGold.Close();
 		UIManager.Instance.UISpritePopUp.Close();
+		UIManager.Instance.UIStatus.Open();
+		CreatureDictionaryManager.Instance.NotifyCreatureDiscover(1002);
+		Back();
+		Assert.False(UIManager.Instance.UISpritePopUp.IsActive());
+		Assert.True(UIManager.Instance.UIStatus.IsActive());
+		Back();
+		Assert.False(UIManager.Instance.UIStatus.IsActive());
 		UIManager.Instance.UIAchivement.Open();
 		UIManager.Instance.UIAchivementSpecify.Open(1);
 
