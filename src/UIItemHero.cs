@@ -302,6 +302,7 @@ public class UIItemHero : MonoBehaviour {
                 TMonoSingleton<UserManager>.Instance.ChangeCash(-m_price);
                 TMonoSingleton<UserManager>.Instance.AddHero(m_heroId, true);
 
+                TMonoSingleton<UIManager>.Instance.Hero.UpdateStatus();
                 UpdateStatus();
                 TMonoSingleton<SoundManager>.Instance.PlayFx(SoundFxType.kLevelUp);
                 

@@ -65,10 +65,11 @@ public class HeroTests
 		UIManager.Instance.UIConfirmPopUp.OnClickBtDo();
 		Assert.True(GameRun.Shown("UIShop"));
 
-		GameRun.User.ChangeCash(10);
+		GameRun.User.ChangeCash(12);
 		Row(4).OnClickBtLevelUp();
 		Assert.True(GameRun.User.IsHeroExists(4));
-		Assert.Equal((BigInteger)0, GameRun.User.Cash);
+		Assert.Equal("2", GameRun.Label("UIHero/Right/LbCash"));
+		Assert.Equal("150 DPS", GameRun.Label("UIHero/Left/LbDps"));
 	}
 
 	[Fact]
