@@ -18,6 +18,7 @@ public static class Scenes
 	static void buildGameScene()
 	{
 		Transform ui = new GameObject("UIManager").AddComponent<UIManager>().transform;
+		ui.gameObject.AddComponent<UIRootAdjustment>();
 		int[] activeSkillIds = { 1, 2, 0, 0, 0 };
 		for (int i = 0; i < activeSkillIds.Length; ++i)
 		{

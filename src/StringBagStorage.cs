@@ -13,8 +13,6 @@ public class StringBagStorage
     private PList m_plist;
     private PList m_strings;
 
-    public LanguageType Language { get; private set; }
-
     public StringBagStorage(PList plist)
     {
         m_plist = plist;
@@ -23,7 +21,6 @@ public class StringBagStorage
 
     public void ChangeLanguage(LanguageType language)
     {
-        Language = language;
         m_strings = (PList)m_plist[language.ToString()];
         PlayerPrefs.SetInt(m_kLanguageKey, (int)language);
     }

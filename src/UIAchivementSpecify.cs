@@ -34,7 +34,7 @@ public class UIAchivementSpecify : UIBase {
 		m_star.Add(8,transform.FindChild("Icon/PanelStar/Star8").gameObject);
 		m_star.Add(9,transform.FindChild("Icon/PanelStar/Star9").gameObject);
 		m_star.Add(10,transform.FindChild("Icon/PanelStar/Star10").gameObject);
-		m_isInitialized = true;
+		
 	}
 	
 	public void Open(int achivementId){

@@ -47,7 +47,6 @@ public class UIManager : TMonoSingleton<UIManager>
 	public override void Initialize()
 	{
 		m_popUpList = new List<UIBase>();
-		gameObject.GetComponent<UIRootAdjustment>();
 
 		Hero = find<UIHero>("UIHero");
 		Stage = find<UIStage>("UIStage");

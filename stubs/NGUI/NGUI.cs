@@ -1,14 +1,12 @@
 // Stand-in for the NGUI UI kit (a renderer, not rebuilt): widgets that hold what is set.
 using UnityEngine;
 
-public class UIWidget : MonoBehaviour { }
-
-public class UILabel : UIWidget
+public class UILabel : MonoBehaviour
 {
 	public string text = string.Empty;
 }
 
-public class UI2DSprite : UIWidget
+public class UI2DSprite : MonoBehaviour
 {
 	public Sprite sprite2D;
 	public Color color = Color.white;

@@ -13,7 +13,6 @@ namespace PelbeLor.Library.Data
 		BigInteger(System.Numerics.BigInteger value) { m_value = value; }
 
 		public static implicit operator BigInteger(int value) { return new BigInteger(value); }
-		public static implicit operator BigInteger(long value) { return new BigInteger(value); }
 
 		public static BigInteger operator +(BigInteger a, BigInteger b) { return new BigInteger(a.m_value + b.m_value); }
 		public static BigInteger operator -(BigInteger a, BigInteger b) { return new BigInteger(a.m_value - b.m_value); }

@@ -10,18 +10,16 @@ namespace PelbeLor
 {
 	public class SPASAdManager : TMonoSingleton<SPASAdManager>
 	{
-		public bool isBannerShown;
-		public bool isMiddleBannerShown;
 		public int moreAppsRequests;
 		public ShowResult videoResult = ShowResult.Finished;
 
-		public void ShowAdMobBanner(TextAnchor anchor) { isBannerShown = true; }
+		public void ShowAdMobBanner(TextAnchor anchor) { }
 
-		public void HideAdMobBanner() { isBannerShown = false; }
+		public void HideAdMobBanner() { }
 
-		public void ShowAdMobMiddleBanner() { isMiddleBannerShown = true; }
+		public void ShowAdMobMiddleBanner() { }
 
-		public void HideAdMobMiddleBanner() { isMiddleBannerShown = false; }
+		public void HideAdMobMiddleBanner() { }
 
 		public void ShowUnityAds(string zoneId, ShowOptions options)
 		{

@@ -26,7 +26,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform { Android, IPhonePlayer }
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public class Texture2D : Object { }
 
@@ -42,11 +42,9 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public bool isPlaying;
+		public void Play() { }
 
-		public void Play() { isPlaying = true; }
-
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 	}
 
 	public static class AudioListener
@@ -163,7 +161,7 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void Save()
+		static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
 			List<string> lines = new List<string>();

@@ -38,8 +38,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-		public static implicit operator bool(Object obj) { return obj != null; }
-
 		public override bool Equals(object other) { return other is Object ? this == (Object)other : other == null && IsDead(); }
 
 		public override int GetHashCode() { return base.GetHashCode(); }
