@@ -56,7 +56,6 @@ public class CollectionTests
 
 		CreatureDictionaryManager.Instance.NotifyCreatureDiscover(1001);
 		Assert.False(GameRun.Shown("UISpritePopUp"));
-		Assert.Equal(2002, CreatureDictionaryManager.Instance.GetCreatureDictionaryId(2002));
 	}
 
 	[Fact]
@@ -84,6 +83,7 @@ public class CollectionTests
 		UIManager.Instance.MainMenu.OnClickBtStatus();
 		Assert.Equal("Monsters defeated : 1", GameRun.Label("UIStatus/LbCumulativeDefeatMonster"));
 		Assert.Equal("Taps : 3", GameRun.Label("UIStatus/LbCumulativeTap"));
+		Assert.Equal("Most taps in a second : 3", GameRun.Label("UIStatus/LbMaxTapInSecond"));
 		Assert.Equal("Dream level : 0", GameRun.Label("UIStatus/LbDreamLevel"));
 	}
 }

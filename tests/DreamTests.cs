@@ -1,3 +1,4 @@
+using System;
 using PelbeLor.Library.Data;
 using Xunit;
 
@@ -42,6 +43,9 @@ public class DreamTests
 		UserManager user = GameRun.User;
 		user.AddHero(2, true);
 		user.AddSkill(1, 101, true);
+		user.AddSkill(1, 102, true);
+		ActiveSkillManager.Instance.UpdateActiveSkill();
+		ActiveSkillManager.Instance.UseSkill(1);
 		user.ChangeCash(3);
 		EnterGiantStage();
 		GameRun.Frames(31);
@@ -62,6 +66,9 @@ public class DreamTests
 		Assert.Equal(0, user.GetDungeonClearCount(1));
 		Assert.Equal(stageClears, user.GetAchivementValue(AchivementType.kCumulativeStageClear).IntValue());
 		Assert.True(user.IsAchivementClear(4));
+		Assert.Equal(120f, PassiveManager.Instance.CalculateIncreaseFactor(PassiveType.kIncreaseAllHeroDamage), 3);
+		Assert.Equal(DateTime.MinValue, user.GetActiveSkillCooldown(1));
+		Assert.Equal("Sprites/Skill/skillicon01", GameRun.Find<UI2DSprite>("UIManager/UIActiveSkill/Left/SkillList/BtSkill1/Icon").sprite2D.name);
 		Assert.False(GameRun.Shown("UIIntoDeeperDream"));
 		Assert.Equal("Lv.1", GameRun.Label("UIHero/Scroll View/Grid/UIItemHero1/Left/PanelLevel/LbLevel"));
 		Assert.Equal("Caterpillar", GameRun.Label("UIMonsterStatus/LbName"));

@@ -13,6 +13,7 @@ public class DungeonTests
 		GameRun.Start();
 		GameRun.Kill();
 		Assert.Equal((BigInteger)2, GameRun.User.Gold);
+		Assert.Equal((BigInteger)2, GameRun.User.GetAchivementValue(AchivementType.kCumulativeGold));
 		Assert.Equal("1 / 5", GameRun.Label("UIDungeonStatus/LbProgress"));
 		Assert.Equal("Caterpillar", GameRun.Label("UIMonsterStatus/LbName"));
 		GameRun.Dungeon.OnClickMonster();
@@ -76,6 +77,7 @@ public class DungeonTests
 		GameRun.OpenStages(5);
 		DungeonManager.Instance.ChangeStage(5);
 		GameRun.Kill();
+		Assert.Equal((BigInteger)1, GameRun.User.GetAchivementValue(AchivementType.kCumulativeDefeatBoss));
 		Assert.True(GameRun.Shown("UIEpisode"));
 		GameRun.Frames(1);
 		string hp = GameRun.Label("UIMonsterStatus/LbHp");

@@ -53,10 +53,14 @@ public static class GameRun
 	}
 
 	/// <summary>
-	/// Taps the monster until it dies; the next comes with the following frame.
+	/// Taps the monster until it dies, a few thousand taps at most; the next comes with the following frame.
 	/// </summary>
 	public static void Kill()
 	{
-		while (!Label("UIMonsterStatus/LbHp").StartsWith("0 ")) Dungeon.OnClickMonster();
+		for (int taps = 0; !Label("UIMonsterStatus/LbHp").StartsWith("0 "); ++taps)
+		{
+			Assert.True(taps < 5000, "the monster outlived 5000 taps");
+			Dungeon.OnClickMonster();
+		}
 	}
 }

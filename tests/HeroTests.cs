@@ -158,6 +158,8 @@ public class HeroTests
 		button.OnClickBt();
 		Assert.Equal(gold, GameRun.User.Gold);
 		Assert.Contains("gold", TMonoSingleton<PurchaseManager>.Instance.requests);
+		TMonoSingleton<PurchaseManager>.Instance.CompletePurchaseForTest("cash1");
+		Assert.Equal(gold, GameRun.User.Gold);
 		TMonoSingleton<PurchaseManager>.Instance.CompletePurchaseForTest("gold");
 		Assert.Equal(gold + amount, GameRun.User.Gold);
 	}

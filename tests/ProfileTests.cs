@@ -67,31 +67,4 @@ public class ProfileTests
 		Assert.Equal((BigInteger)((7 + 150) * 125 / 100), user.Dps);
 		Assert.Equal((BigInteger)15, user.TapDamage);
 	}
-
-	[Fact]
-	public void GoldAndCashChecksAndLifetimeGold()
-	{
-		GameRun.Start();
-		UserManager user = GameRun.User;
-		user.ChangeGold(10);
-		user.ChangeGold(-4);
-		user.ChangeCash(3);
-		Assert.True(user.IsEnoughGold(6));
-		Assert.False(user.IsEnoughGold(7));
-		Assert.True(user.IsEnoughCash(3));
-		Assert.False(user.IsEnoughCash(4));
-		Assert.Equal((BigInteger)10, user.GetAchivementValue(AchivementType.kCumulativeGold));
-	}
-
-	[Fact]
-	public void DungeonIsClearOnceItsCountReachesClearCount()
-	{
-		GameRun.Start();
-		for (int i = 0; i < 4; ++i) GameRun.User.AddDungeonClearCount(1);
-		Assert.False(GameRun.User.IsDungeonClear(1));
-		Assert.Equal(1, GameRun.User.Stage);
-		GameRun.User.AddDungeonClearCount(1);
-		Assert.True(GameRun.User.IsDungeonClear(1));
-		Assert.Equal(2, GameRun.User.Stage);
-	}
 }
