@@ -32,6 +32,7 @@ public class Dungeon : MonoBehaviour
 		m_timer = m_data.timeLimit;
 
 		UIManager.Instance.UIDungeonStatus.UpdateStatus();
+		UIManager.Instance.UIDungeonStatus.SetTimer(m_data.dungeonType == DungeonType.kBoss, m_timer);
 		CreateMonster();
 		GetComponent<AudioSource>().Play();
 	}

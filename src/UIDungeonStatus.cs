@@ -51,10 +51,11 @@ public class UIDungeonStatus : MonoBehaviour
 
 
 	/// <summary>
-	/// Writes to the progress label, formatted to two decimals: 3.14159 becomes "3.14s".
+	/// Shows or hides the timer label, formatted to two decimals: 3.14159 becomes "3.14s".
 	/// </summary>
 	public void SetTimer( bool enable, float time = 0.0f )
 	{
-		m_lbProgress.text = time.ToString("F2") + "s";
+		m_lbTimer.gameObject.SetActive( enable );
+		m_lbTimer.text = time.ToString("F2") + "s";
 	}
 }

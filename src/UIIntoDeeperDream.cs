@@ -7,7 +7,7 @@ using PelbeLor.Library.Unity;
 public class UIIntoDeeperDream : UIBase
 {
 	#region Constant
-	private const string m_kGiantIdleAnimationName = "Giant_Conquer";
+	private const string m_kGiantIdleAnimationName = "Giant_Idle";
 	private const string m_kGiantConquerAnimationName = "Giant_Conquer";
 	#endregion
 	#region Variable
@@ -51,7 +51,7 @@ public class UIIntoDeeperDream : UIBase
 	}
 	public void UpdateStatus()
 	{			
-		m_giantAnimator.Play(m_kGiantConquerAnimationName);
+		m_giantAnimator.Play(m_kGiantIdleAnimationName);
 		
 		// The next giant is DreamLevel + 1, capped at 11: DreamLevel 4 shows giant_5, and
 		// DreamLevel 12 still shows giant_11.

@@ -1,5 +1,6 @@
 using System;
 using PelbeLor.Library.Data;
+using UnityEngine;
 using Xunit;
 
 public class DreamTests
@@ -11,14 +12,23 @@ public class DreamTests
 		UIManager.Instance.Stage.OnClickBtRight();
 	}
 
+	public class ClipEndProbe : MonoBehaviour
+	{
+		public bool ended;
+		public void OnConquerClipEnd() { ended = true; }
+	}
+
 	[Fact]
 	public void GiantStageBelowDreamTwelveFadesIntoTheDeeperDream()
 	{
 		GameRun.Start();
+		Host.RegisterClipEndEvent("Giant_Conquer", "OnConquerClipEnd");
+		ClipEndProbe probe = GameRun.Find<ClipEndProbe>("UIManager/UIIntoDeeperDream/Giant");
 		EnterGiantStage();
 		Assert.Equal(100, GameRun.User.CurrentStage);
-		GameRun.Frames(31);
+		GameRun.Frames(32);
 		Assert.True(GameRun.Shown("UIIntoDeeperDream"));
+		Assert.False(probe.ended);
 		Assert.Equal("Sleeper", GameRun.Label("UIIntoDeeperDream/LbName"));
 		UIManager.Instance.UIIntoDeeperDream.OnClickBtConquer();
 		Assert.True(GameRun.Shown("UIConquerPopUp"));

@@ -65,9 +65,11 @@ public class DungeonTests
 		GameRun.OpenStages(5);
 		DungeonManager.Instance.ChangeStage(5);
 		GameRun.Frames(30);
-		Assert.Equal("29.00s", GameRun.Label("UIDungeonStatus/LbProgress"));
+		Assert.Equal("29.00s", GameRun.Label("UIDungeonStatus/LbTimer"));
+		Assert.Equal(string.Empty, GameRun.Label("UIDungeonStatus/LbProgress"));
 		GameRun.Frames(871);
 		Assert.Equal(4, GameRun.User.CurrentStage);
+		Assert.False(GameRun.Shown("UIDungeonStatus/LbTimer"));
 	}
 
 	[Fact]
