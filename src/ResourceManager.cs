@@ -23,6 +23,6 @@ public class ResourceManager : TMonoSingleton<ResourceManager>{
 	}
 	
 	private void load<T>(string path) where T : Object{
-		m_cachePool.Add(path.GetHashCode(), (object)Resources.Load<T>(path));
+		m_cachePool.Add(path.GetHashCode(), Resources.Load<T>(path));
 	}
 }

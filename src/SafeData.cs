@@ -27,14 +27,14 @@ public class SafeUserProperty {//Serialize을 위해 추가
 	
 	public List<int> episode = new List<int>();
 	
-	public BigInteger cumulativeGold = (BigInteger)0; // 누적 획득 골드
+	public BigInteger cumulativeGold = 0; // 누적 획득 골드
 	public int cumulativeStageClear; // 누적 스테이지 클리어 - set
 	public int cumulativeDefeatBoss; // 누적 보스 격파 - set
 	public int cumulativeDefeatMonster; // 누적 몬스터 격파 - set
 	public int cumulativeHeroLevelUp; // 누적 히어로 레벨 업 - set
 	public int cumulativeHeroUpgrade; // 누적 히어로 각성 - set
 	public int cumulativeReset; // 누적 리셋 -set
-	public BigInteger cumulativeTap = (BigInteger)0; // 누적 탭 -set
+	public BigInteger cumulativeTap = 0; // 누적 탭 -set
 	public int maxTapInSecond; // 초당 최대 탭 수 - 한번이라도 넘으면 여기에 기록하기
 	
 	public List<int> creatureDictionary = new List<int>(); //출현한 크리쳐 ID

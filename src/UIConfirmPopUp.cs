@@ -18,9 +18,9 @@ public class UIConfirmPopUp : UIBase
 
 	public void Initialize()
 	{
-		m_lbTitle = transform.FindChild( "LbTitle" ).GetComponent<UILabel>() as UILabel;
-		m_lbMessage = transform.FindChild( "LbMessage" ).GetComponent<UILabel>() as UILabel;
-		m_lbBtDo = transform.FindChild( "BtDo/LbName" ).GetComponent<UILabel>() as UILabel;
+		m_lbTitle = transform.FindChild( "LbTitle" ).GetComponent<UILabel>();
+		m_lbMessage = transform.FindChild( "LbMessage" ).GetComponent<UILabel>();
+		m_lbBtDo = transform.FindChild( "BtDo/LbName" ).GetComponent<UILabel>();
 
 		m_isInitialized = true;
 	}

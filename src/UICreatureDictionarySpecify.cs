@@ -14,9 +14,9 @@ public class UICreatureDictionarySpecify : UIBase
 
 	public void Intialize()
 	{
-		m_lbDesc = transform.FindChild( "LbDesc" ).GetComponent<UILabel>() as UILabel;
-		m_lbName = transform.FindChild( "LbName" ).GetComponent<UILabel>() as UILabel;
-		m_portrait = transform.FindChild( "Portrait" ).GetComponent<UI2DSprite>() as UI2DSprite;
+		m_lbDesc = transform.FindChild( "LbDesc" ).GetComponent<UILabel>();
+		m_lbName = transform.FindChild( "LbName" ).GetComponent<UILabel>();
+		m_portrait = transform.FindChild( "Portrait" ).GetComponent<UI2DSprite>();
 
 		m_isIntialized = true;
 	}

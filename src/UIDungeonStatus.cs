@@ -8,9 +8,9 @@ public class UIDungeonStatus : MonoBehaviour
 
 	public void Intialize()
 	{
-		m_lbName = transform.FindChild( "LbName" ).GetComponent<UILabel>() as UILabel;
-		m_lbProgress = transform.FindChild( "LbProgress" ).GetComponent<UILabel>() as UILabel;
-		m_lbTimer = transform.FindChild( "LbTimer" ).GetComponent<UILabel>() as UILabel;
+		m_lbName = transform.FindChild( "LbName" ).GetComponent<UILabel>();
+		m_lbProgress = transform.FindChild( "LbProgress" ).GetComponent<UILabel>();
+		m_lbTimer = transform.FindChild( "LbTimer" ).GetComponent<UILabel>();
 	}
 
 	/// <summary>

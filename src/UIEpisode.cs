@@ -28,13 +28,13 @@ public class UIEpisode : UIBase
 
 	public void Intialize()
 	{
-		m_portraitRight = transform.FindChild( "PortraitRight" ).GetComponent<UI2DSprite>() as UI2DSprite;
-		m_portraitLeft = transform.FindChild( "PortraitLeft" ).GetComponent<UI2DSprite>() as UI2DSprite;
-		m_lbDialog = transform.FindChild( "LbDialog" ).GetComponent<UIProgressLabel>() as UIProgressLabel;
+		m_portraitRight = transform.FindChild( "PortraitRight" ).GetComponent<UI2DSprite>();
+		m_portraitLeft = transform.FindChild( "PortraitLeft" ).GetComponent<UI2DSprite>();
+		m_lbDialog = transform.FindChild( "LbDialog" ).GetComponent<UIProgressLabel>();
 		m_lbDialog.Intialize();
-		m_lbName = transform.FindChild( "LbName" ).GetComponent<UILabel>() as UILabel;
-		m_lbContinue = transform.FindChild( "LbContinue" ).GetComponent<UILabel>() as UILabel;
-		m_btContinue = transform.FindChild( "BtContinue" ).GetComponent<UIButton>() as UIButton;
+		m_lbName = transform.FindChild( "LbName" ).GetComponent<UILabel>();
+		m_lbContinue = transform.FindChild( "LbContinue" ).GetComponent<UILabel>();
+		m_btContinue = transform.FindChild( "BtContinue" ).GetComponent<UIButton>();
 
 		m_lbContinue.text = LogicDataManager.Instance.StringBagStorage.GetString( "taptocontinue" );
 

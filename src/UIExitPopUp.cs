@@ -11,9 +11,9 @@ public class UIExitPopUp : UIBase
 
 	public void Initialize()
 	{
-		m_lbTitle = transform.FindChild( "LbTitle" ).GetComponent<UILabel>() as UILabel;
-		m_lbYes = transform.FindChild( "BtYes/LbName" ).GetComponent<UILabel>() as UILabel;
-		m_lbNo = transform.FindChild( "BtNo/LbName" ).GetComponent<UILabel>() as UILabel;
+		m_lbTitle = transform.FindChild( "LbTitle" ).GetComponent<UILabel>();
+		m_lbYes = transform.FindChild( "BtYes/LbName" ).GetComponent<UILabel>();
+		m_lbNo = transform.FindChild( "BtNo/LbName" ).GetComponent<UILabel>();
 
 		m_isInitilized = true;
 	}

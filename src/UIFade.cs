@@ -30,7 +30,7 @@ public class UIFade : MonoBehaviour
 	public void Initialize()
 	{
 		m_state = State.kIdle;
-		m_fade = transform.FindChild( "Fade" ).GetComponent<UI2DSprite>() as UI2DSprite;
+		m_fade = transform.FindChild( "Fade" ).GetComponent<UI2DSprite>();
 		m_isInitialized = true;
 	}
 
