@@ -1,6 +1,7 @@
 using UnityEngine;
+using PelbeLor.Library.Unity;
 
-public class DungeonManager : PelbeLor.Library.Unity.TMonoSingleton<DungeonManager>
+public class DungeonManager : TMonoSingleton<DungeonManager>
 {
 
     Dungeon m_dungeon;
@@ -22,21 +23,21 @@ public class DungeonManager : PelbeLor.Library.Unity.TMonoSingleton<DungeonManag
     {
         // Below dream level 12 the giant stage is never entered: sound and dungeon stop and the
         // deeper-dream UI opens after a white fade, leaving the current stage unchanged.
-        if (PelbeLor.Library.Unity.TMonoSingleton<UserManager>.Instance.DreamLevel < 12 && stage == LogicConstants.kGiantStage)
+        if (TMonoSingleton<UserManager>.Instance.DreamLevel < 12 && stage == LogicConstants.kGiantStage)
         {
             m_dungeon.StopSound();
-            PelbeLor.Library.Unity.TMonoSingleton<DungeonManager>.Instance.Stop();
-            PelbeLor.Library.Unity.TMonoSingleton<UIManager>.Instance.UIFade.DoFadeInOut(Color.white, 1.0f, PelbeLor.Library.Unity.TMonoSingleton<UIManager>.Instance.UIIntoDeeperDream.Open, 1.0f, null);
+            TMonoSingleton<DungeonManager>.Instance.Stop();
+            TMonoSingleton<UIManager>.Instance.UIFade.DoFadeInOut(Color.white, 1.0f, TMonoSingleton<UIManager>.Instance.UIIntoDeeperDream.Open, 1.0f, null);
         }
         else
         {
             // The user's stage is recorded before the dungeon enters it, so the stored stage
             // already matches when the dungeon and the stage UI update.
-            PelbeLor.Library.Unity.TMonoSingleton<UserManager>.Instance.ChangeCurrentStage(stage);
+            TMonoSingleton<UserManager>.Instance.ChangeCurrentStage(stage);
 
             m_dungeon.Enter(stage);
 
-            PelbeLor.Library.Unity.TMonoSingleton<UIManager>.Instance.Stage.SetCurrentStage(stage);
+            TMonoSingleton<UIManager>.Instance.Stage.SetCurrentStage(stage);
         }
     }
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using PelbeLor;
 using System.Collections.Generic;
 using PelbeLor.Library.Unity;
 
@@ -64,14 +65,14 @@ public class UIAchivementSpecify : UIBase {
 							+ " (" + progress.ToString("F0") + "%)";
 		gameObject.SetActive(true);
 
-		TMonoSingleton<PelbeLor.SPASAdManager>.Instance.ShowAdMobBanner(TextAnchor.LowerCenter);
+		TMonoSingleton<SPASAdManager>.Instance.ShowAdMobBanner(TextAnchor.LowerCenter);
 	}
 	
 	public override void Close(){
 		// Close depends on m_achivementData set by Open, so closing before any Open throws.
 		m_star[m_achivementData.star].SetActive(false);
 		gameObject.SetActive(false);
-		TMonoSingleton<PelbeLor.SPASAdManager>.Instance.HideAdMobBanner();
+		TMonoSingleton<SPASAdManager>.Instance.HideAdMobBanner();
 	}
 	
 	public override int GetDepth ()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using PelbeLor;
 using PelbeLor.Library.Unity;
 using PelbeLor.Library.Data;
 
@@ -59,7 +60,7 @@ public class UIActiveSkillSpecify : UIBase {
 		
 		gameObject.SetActive(true);
 
-		TMonoSingleton<PelbeLor.SPASAdManager>.Instance.ShowAdMobBanner(TextAnchor.LowerCenter);
+		TMonoSingleton<SPASAdManager>.Instance.ShowAdMobBanner(TextAnchor.LowerCenter);
 	}
 	
 	/// <summary>
@@ -67,7 +68,7 @@ public class UIActiveSkillSpecify : UIBase {
 	/// </summary>
 	public override void Close(){
 		gameObject.SetActive(false);
-		TMonoSingleton<PelbeLor.SPASAdManager>.Instance.HideAdMobBanner();
+		TMonoSingleton<SPASAdManager>.Instance.HideAdMobBanner();
 	}
 	
 	public void OnClickBtClose(){

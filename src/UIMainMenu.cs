@@ -1,4 +1,5 @@
 using UnityEngine;
+using PelbeLor;
 using PelbeLor.Library.Unity;
 
 public class UIMainMenu : MonoBehaviour {
@@ -22,7 +23,7 @@ public class UIMainMenu : MonoBehaviour {
         }
         // Once the no-ads purchase is owned, its button is hidden. The check runs only in
         // Initialize.
-        if (TMonoSingleton<PelbeLor.PurchaseManager>.Instance.IsNoAdsPurchased())
+        if (TMonoSingleton<PurchaseManager>.Instance.IsNoAdsPurchased())
         {
         	transform.FindChild("BtNoAds").gameObject.SetActive(false);
         }
@@ -55,12 +56,12 @@ public class UIMainMenu : MonoBehaviour {
 
     public void OnClickBtNoAds()
     {
-        TMonoSingleton<PelbeLor.PurchaseManager>.Instance.PurchaseNoAds();
+        TMonoSingleton<PurchaseManager>.Instance.PurchaseNoAds();
     }
 
     public void OnClickBtMore()
     {
-        TMonoSingleton<PelbeLor.SPASAdManager>.Instance.ShowChartBoostMoreApps();
+        TMonoSingleton<SPASAdManager>.Instance.ShowChartBoostMoreApps();
     }
 
 }
