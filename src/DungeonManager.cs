@@ -23,7 +23,7 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
     {
         // Below dream level 12 the giant stage is never entered: sound and dungeon stop and the
         // deeper-dream UI opens after a white fade, leaving the current stage unchanged.
-        if (TMonoSingleton<UserManager>.Instance.DreamLevel < 12 && stage == LogicConstants.kGiantStage)
+        if (TMonoSingleton<UserManager>.Instance.DreamLevel < LogicConstants.kMaxDreamLevel && stage == LogicConstants.kGiantStage)
         {
             m_dungeon.StopSound();
             TMonoSingleton<DungeonManager>.Instance.Stop();

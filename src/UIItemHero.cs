@@ -120,7 +120,7 @@ public class UIItemHero : MonoBehaviour {
             GraphData priceGraph = TMonoSingleton<LogicDataManager>.Instance.GraphDataStorage.GraphDataDict[heroData.priceGraph];
             // At level 1000 or above the button is hidden and kMax is set. Neither UpdatePrice nor
             // the click handler reacts to kMax.
-            if (1000 <= hero.level)
+            if (LogicConstants.kHeroMaxLevel <= hero.level)
             {
                 m_btLevelUp.gameObject.SetActive(false);
                 m_lbLevel.text = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("max");

@@ -18,7 +18,7 @@ public class UIStageButton : MonoBehaviour
 			m_stage = value;
 	
 			// Stage 101 shows "G" instead of its number while DreamLevel is below 12.
-			if( TMonoSingleton<UserManager>.Instance.DreamLevel < 12 && m_stage == 101 )
+			if( TMonoSingleton<UserManager>.Instance.DreamLevel < LogicConstants.kMaxDreamLevel && m_stage == LogicConstants.kGiantStage )
 			{
 				m_lbStage.text = "G";	
 			}
