@@ -58,7 +58,7 @@ public class EpisodeManager : TMonoSingleton<EpisodeManager>
 
         // After a boss episode on a cleared stage, the share UI may open and play moves to the
         // user's Stage value.
-        if (TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeonType() == DungeonType.kBoss && TMonoSingleton<UserManager>.Instance.IsDungeonClear((TMonoSingleton<UserManager>.Instance.CurrentStage)))
+        if (TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeonType() == DungeonType.kBoss && TMonoSingleton<UserManager>.Instance.IsDungeonClear(TMonoSingleton<UserManager>.Instance.CurrentStage))
         {
             if (TMonoSingleton<ShareManager>.Instance.IsBonusShareEnable())
             {

@@ -56,7 +56,7 @@ public class FormulaManager : TMonoSingleton<FormulaManager>
             }
             
             HeroData heroData = TMonoSingleton<LogicDataManager>.Instance.HeroDataStorage.HeroDataDict[hero.heroId];
-            BigInteger damage = TMonoSingleton<FormulaManager>.Instance.CalculateHeroDamage(hero.heroId, hero.level, true);
+            BigInteger damage = CalculateHeroDamage(hero.heroId, hero.level, true);
             switch (heroData.damageType)
             {
                 case DamageType.kDPS:
@@ -71,7 +71,6 @@ public class FormulaManager : TMonoSingleton<FormulaManager>
 
         dpsAmount = BigInteger.FloatMultiplication(dpsAmount, TMonoSingleton<PassiveManager>.Instance.CalculateIncreaseFactor(PassiveType.kIncreaseDps, 0, true) / 100.0f);
         // With the default 3600 seconds, gold is DPS × 0.06 × 3600 = DPS × 216.
-        BigInteger baseAmount = BigInteger.FloatMultiplication(dpsAmount, LogicConstants.kBuyGoldPer * timeFactor);
-        return baseAmount;
+        return BigInteger.FloatMultiplication(dpsAmount, LogicConstants.kBuyGoldPer * timeFactor);
     }
 }

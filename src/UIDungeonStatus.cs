@@ -44,7 +44,6 @@ public class UIDungeonStatus : MonoBehaviour
 
 	public void UpdateText()
 	{
-		int currentStage = UserManager.Instance.CurrentStage;
 		DungeonData currentDungeonData = DungeonManager.Instance.getCurrentDungeonData();
 		m_lbName.text = LogicDataManager.Instance.StringBagStorage.GetString( currentDungeonData.name );
 	}

@@ -67,7 +67,7 @@ public class UIIntoDeeperDream : UIBase
 		m_lbDesc.gameObject.SetActive(true);
 		m_lbContinue.gameObject.SetActive(true);
 
-		m_giant.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kCreaturePortraitPath + "giant_" + (targetGiantId));
+		m_giant.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kCreaturePortraitPath + "giant_" + targetGiantId);
 		m_giant.MakePixelPerfect();
 		// Applied after the sprite is sized to its native pixels, enlarging it 1.8 times.
 		m_giant.transform.localScale = new Vector3(1.8f, 1.8f);
@@ -115,7 +115,7 @@ public class UIIntoDeeperDream : UIBase
 		m_lbDesc.gameObject.SetActive(false);
 		m_lbContinue.gameObject.SetActive(false);
 
-		int giantId = (TMonoSingleton<UserManager>.Instance.DreamLevel + 1);
+		int giantId = TMonoSingleton<UserManager>.Instance.DreamLevel + 1;
 
 		// Past the last giant, no discovery is reported. Otherwise DreamLevel 2 reports id 3003.
 		if(giantId > 11) // Stop after last giant
@@ -123,7 +123,7 @@ public class UIIntoDeeperDream : UIBase
 			return;
 		}
 
-		TMonoSingleton<CreatureDictionaryManager>.Instance.NotifyCreatureDiscover(3000 + (TMonoSingleton<UserManager>.Instance.DreamLevel + 1));
+		TMonoSingleton<CreatureDictionaryManager>.Instance.NotifyCreatureDiscover(3000 + giantId);
 	}
 	#endregion
 	#endregion

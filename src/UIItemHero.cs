@@ -149,7 +149,6 @@ public class UIItemHero : MonoBehaviour {
                         m_price = skillData.price;
                         m_lbCost.text = m_price.ToString();
                         m_lbBtLevel.text = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("skillunlock");
-                        isSkillUnlockTarget = true;
                         m_state = State.kSkillUnlock;
                         isSkillUnlockTarget = true;
                     }
