@@ -24,15 +24,15 @@ public class UIGameService : UIBase
 			// Title, icons and labels are set once here. Only the login label changes later, in
 			// UpdateStatus.
 			transform.FindChild("LbTitle").GetComponent<UILabel>().text = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("gamecenter");
-			UI2DSprite sprIcon = transform.FindChild("BtLogInOut/Icon").GetComponent<UI2DSprite>();
-			sprIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "gamecenter");
-			sprIcon.MakePixelPerfect();
-			UI2DSprite sprIcon2 = transform.FindChild("BtLeaderboard/Icon").GetComponent<UI2DSprite>();
-			sprIcon2.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "gamecenter_leaderboard");
-			sprIcon2.MakePixelPerfect();
-			UI2DSprite sprIcon3 = transform.FindChild("BtAcheievement/Icon").GetComponent<UI2DSprite>();
-			sprIcon3.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "gamecenter_acheievement");
-			sprIcon3.MakePixelPerfect();
+			UI2DSprite loginIcon = transform.FindChild("BtLogInOut/Icon").GetComponent<UI2DSprite>();
+			loginIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "gamecenter");
+			loginIcon.MakePixelPerfect();
+			UI2DSprite leaderboardIcon = transform.FindChild("BtLeaderboard/Icon").GetComponent<UI2DSprite>();
+			leaderboardIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "gamecenter_leaderboard");
+			leaderboardIcon.MakePixelPerfect();
+			UI2DSprite achievementIcon = transform.FindChild("BtAcheievement/Icon").GetComponent<UI2DSprite>();
+			achievementIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "gamecenter_acheievement");
+			achievementIcon.MakePixelPerfect();
 
 			// On iPhone the login button is disabled, so sign-in and sign-out happen only through
 			// the Game Center flow.
@@ -41,15 +41,15 @@ public class UIGameService : UIBase
 		else
 		{
 			transform.FindChild("LbTitle").GetComponent<UILabel>().text = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("googleplaygameservice");
-			UI2DSprite sprIcon = transform.FindChild("BtLogInOut/Icon").GetComponent<UI2DSprite>();
-			sprIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "googleplay");
-			sprIcon.MakePixelPerfect();
-			UI2DSprite sprIcon2 = transform.FindChild("BtLeaderboard/Icon").GetComponent<UI2DSprite>();
-			sprIcon2.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "google_leaderboard");
-			sprIcon2.MakePixelPerfect();
-			UI2DSprite sprIcon3 = transform.FindChild("BtAcheievement/Icon").GetComponent<UI2DSprite>();
-			sprIcon3.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "google_acheivement");
-			sprIcon3.MakePixelPerfect();
+			UI2DSprite loginIcon = transform.FindChild("BtLogInOut/Icon").GetComponent<UI2DSprite>();
+			loginIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "googleplay");
+			loginIcon.MakePixelPerfect();
+			UI2DSprite leaderboardIcon = transform.FindChild("BtLeaderboard/Icon").GetComponent<UI2DSprite>();
+			leaderboardIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "google_leaderboard");
+			leaderboardIcon.MakePixelPerfect();
+			UI2DSprite achievementIcon = transform.FindChild("BtAcheievement/Icon").GetComponent<UI2DSprite>();
+			achievementIcon.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kUISpritePath + "google_acheivement");
+			achievementIcon.MakePixelPerfect();
 		}
 
 		transform.FindChild("BtAcheievement/LbName").GetComponent<UILabel>().text = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("achievements");

@@ -83,14 +83,14 @@ public class UIItemHero : MonoBehaviour {
         // Half of the extra width the screen has beyond a 640x1136 portrait layout, measured in
         // layout units. For example, a 720x1280 screen gives (0.5625*1136-640)/2 = -0.5, so the
         // two halves hardly move.
-        float arsScreenEven = ((float)Screen.width / (float)Screen.height * 1136 - 640) / 2;
+        float halfExtraWidth = ((float)Screen.width / (float)Screen.height * 1136 - 640) / 2;
         Transform leftTransform = transform.FindChild("Left");
         // The left and right halves move in opposite directions, so on wider screens they sit
         // closer to the edges. This runs only in Initialize, so calling it twice would shift them
         // twice.
-        leftTransform.localPosition = new Vector3(leftTransform.localPosition.x - arsScreenEven, leftTransform.localPosition.y);
+        leftTransform.localPosition = new Vector3(leftTransform.localPosition.x - halfExtraWidth, leftTransform.localPosition.y);
         Transform rightTransform = transform.FindChild("Right");
-        rightTransform.localPosition = new Vector3(rightTransform.localPosition.x + arsScreenEven, rightTransform.localPosition.y);
+        rightTransform.localPosition = new Vector3(rightTransform.localPosition.x + halfExtraWidth, rightTransform.localPosition.y);
 
         UpdateStatus();
     }
@@ -134,19 +134,19 @@ public class UIItemHero : MonoBehaviour {
                 // A skill is offered only when the hero doesn't own it yet, owns its required
                 // skill and has reached its required level. If several skills qualify, the last
                 // one in the dictionary wins.
-                foreach (KeyValuePair<int, SkillUnlockData> skillUnlockData in heroData.skill)
+                foreach (KeyValuePair<int, SkillUnlockData> pair in heroData.skill)
                 {
-                    if (TMonoSingleton<UserManager>.Instance.IsSkillExist(m_heroId, skillUnlockData.Key))
+                    if (TMonoSingleton<UserManager>.Instance.IsSkillExist(m_heroId, pair.Key))
                     {
                         continue;
                     }
 
-                    SkillUnlockData skillData = skillUnlockData.Value;
-                    if (TMonoSingleton<UserManager>.Instance.IsSkillExist(m_heroId, skillData.requiredSkill) && TMonoSingleton<UserManager>.Instance.GetHeroLevel(m_heroId) >= skillData.requiredLevel)
+                    SkillUnlockData skillUnlockData = pair.Value;
+                    if (TMonoSingleton<UserManager>.Instance.IsSkillExist(m_heroId, skillUnlockData.requiredSkill) && TMonoSingleton<UserManager>.Instance.GetHeroLevel(m_heroId) >= skillUnlockData.requiredLevel)
                     {
                         m_iconCurrency.sprite2D = TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(ResourcePath.kCurrencyGold);
-                        m_skillId = skillUnlockData.Key;
-                        m_price = skillData.price;
+                        m_skillId = pair.Key;
+                        m_price = skillUnlockData.price;
                         m_lbCost.text = m_price.ToString();
                         m_lbBtLevel.text = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("skillunlock");
                         m_state = State.kSkillUnlock;
@@ -182,9 +182,9 @@ public class UIItemHero : MonoBehaviour {
             // This assumes the hero has at most four skills, one for each button in
             // m_skillButtonList. A fifth skill would index past the end of the list.
             int i = 0;
-            foreach (KeyValuePair<int, SkillUnlockData> skillUnlockData in heroData.skill)
+            foreach (KeyValuePair<int, SkillUnlockData> pair in heroData.skill)
             {
-                m_skillButtonList[i].SetSkill(m_heroId, skillUnlockData.Key);
+                m_skillButtonList[i].SetSkill(m_heroId, pair.Key);
                 ++i;
             }
         }

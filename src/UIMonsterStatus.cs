@@ -32,8 +32,8 @@ public class UIMonsterStatus : MonoBehaviour
 	public void UpdateText()
 	{
 		// A creature id set by SetMonster that has no entry in this table throws here.
-		CreatureData cd = LogicDataManager.Instance.CreatureDataStorage.CreatureDataDict[m_creatureId];
-		m_lbName.text = LogicDataManager.Instance.StringBagStorage.GetString(cd.name);
+		CreatureData creatureData = LogicDataManager.Instance.CreatureDataStorage.CreatureDataDict[m_creatureId];
+		m_lbName.text = LogicDataManager.Instance.StringBagStorage.GetString(creatureData.name);
 	}
 
 	public void UpdateStatus(BigInteger hp, BigInteger maxHp)
