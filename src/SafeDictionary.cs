@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 [Serializable]
-public class SafeDictionary<k, V> : Dictionary<k, V> {
+public class SafeDictionary<K, V> : Dictionary<K, V> {
 	/// <summary>
 	/// Lets binary deserialization rebuild the dictionary contents.
 	/// </summary>
@@ -11,7 +11,7 @@ public class SafeDictionary<k, V> : Dictionary<k, V> {
 		: base(info, context) { }
 	
 	
-	public SafeDictionary(Dictionary<k, V> dict) {
+	public SafeDictionary(Dictionary<K, V> dict) {
 		foreach(var data in dict) {
 			this.Add(data.Key, data.Value);
 		}
@@ -21,7 +21,7 @@ public class SafeDictionary<k, V> : Dictionary<k, V> {
 	/// <summary>
 	/// A missing key returns default(V) instead of throwing, e.g. 0 for int or null for a class.
 	/// </summary>
-	new public V this[k key] {
+	new public V this[K key] {
 		get {
 			V data;
 			if (TryGetValue(key, out data)) {
